@@ -1,0 +1,9 @@
+namespace Peldevio.Agent.Api;
+
+public enum CheckpointHostAction
+{
+		Start,
+		Stop,
+		StartHidden,
+		SaveSettings
+}

@@ -1,0 +1,9 @@
+namespace Peldevio.Agent.Api;
+
+public enum CheckpointScheduleMode
+{
+		Fixed,
+		CheckpointSchedule,
+		LineSchedule,
+		Unset = 4
+}

@@ -1,0 +1,13 @@
+using System.Text.Json.Serialization;
+
+namespace Peldevio.Agent.Api.Enums;
+
+[JsonConverter(typeof(JsonStringEnumConverter<AgentMonitoringGroupKind>))]
+public enum AgentMonitoringGroupKind
+{
+	Unknown,
+	InService,
+	Called,
+	Suggested,
+	Waiting
+}

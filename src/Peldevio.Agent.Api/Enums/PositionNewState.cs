@@ -1,0 +1,9 @@
+namespace Peldevio.Agent.Api.Enums;
+
+public enum PositionNewState
+{
+		CalledToCheckpoint,
+		ServiceStarted,
+		ManualFinished,
+		Removed
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace Peldevio.Agent.Api.Errors;
+
+public sealed class AgentApiException : Exception
+{
+	public AgentApiError Error { get; }
+}

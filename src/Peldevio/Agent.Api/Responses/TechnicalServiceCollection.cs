@@ -1,0 +1,5 @@
+namespace Peldevio.Agent.Api.Responses;
+
+public record TechnicalServiceCollection(
+    IReadOnlyList<TechnicalServiceDto> Items
+) : ServicesCollection<TechnicalServiceDto>(Items);
