@@ -5,6 +5,7 @@ using Refit;
 
 namespace Peldevio.Agent.Api;
 
+[Headers("Authorization: Bearer")]
 public interface IBackofficeAgentController
 {
 		[Post("/api/v1/agent/changePositionState")]

@@ -10,5 +10,8 @@ public enum AgentMonitoringPositionState
 	Called,
 	Moving,
 	Near,
-	Waiting
+	Waiting,
+	CalledNotVisited,
+	AbsentAfterCall,
+	OverdueNoRecall
 }
