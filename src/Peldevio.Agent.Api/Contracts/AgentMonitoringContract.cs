@@ -1,5 +1,4 @@
 using Peldevio.Agent.Api.Enums;
-using Peldevio.Agent.Api.Responses;
 
 namespace Peldevio.Agent.Api.Responses;
 
@@ -12,7 +11,7 @@ public static class AgentMonitoringContract
             return false;
         }
 
-        var serviceIds = new HashSet<long>();
+        var positionIds = new HashSet<long>();
         var lastOrder = -1;
 
         foreach (var group in monitoring.Groups)
@@ -34,7 +33,7 @@ public static class AgentMonitoringContract
             lastOrder = order;
             foreach (var position in group.Positions)
             {
-                if (position is null || position.Id == 0 || !serviceIds.Add(position.Id))
+                if (position is null || position.Id == 0 || !positionIds.Add(position.Id))
                 {
                     return false;
                 }
