@@ -1,18 +1,18 @@
+using System.Text.Json.Serialization;
 using Peldevio.Agent.Api.Converters;
 
 namespace Peldevio.Agent.Api;
 
 public sealed record CheckpointHostScheduleOption(
-    [property: System.Text.Json.Serialization
-        .JsonConverter(typeof(CheckpointHostEnumConverter<CheckpointScheduleViewMode>))]
+    [property: JsonConverter(typeof(CheckpointHostEnumConverter<CheckpointScheduleViewMode>))]
     CheckpointScheduleViewMode Mode,
     bool Available,
     CheckpointHostScheduleSettings Settings);
 
 public sealed record CheckpointHostScheduleSettings(
-    [property: System.Text.Json.Serialization.JsonPropertyName("startTime_unixtime")]
+    [property: JsonPropertyName("startTime_unixtime")]
     long? StartTime,
-    [property: System.Text.Json.Serialization.JsonPropertyName("closingTime_unixtime")]
+    [property: JsonPropertyName("closingTime_unixtime")]
     long? ClosingTime,
     bool IsAnyHourOpened,
     bool IsWeekend,

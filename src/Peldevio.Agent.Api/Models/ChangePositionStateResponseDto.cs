@@ -13,4 +13,4 @@ public record InformNextStepDto
     public string ReservationCode { get; init; } = default!;
     public string PhoneNumber { get; init; } = default!;
     public string CustomerFullName { get; init; } = default!;
-};
+}
