@@ -25,8 +25,7 @@ public class UnixDateTimeConverter : JsonConverter<DateTime?>
 	{
 		if (value.HasValue)
 		{
-			var unixTime = new DateTimeOffset(value.Value).ToUnixTimeMilliseconds();
-			writer.WriteNumberValue(unixTime);
+			writer.WriteNumberValue(new DateTimeOffset(value.Value).ToUnixTimeMilliseconds());
 		}
 		else
 		{

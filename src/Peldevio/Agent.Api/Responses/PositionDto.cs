@@ -3,7 +3,7 @@ using Peldevio.Agent.Api.Converters;
 
 namespace Peldevio.Agent.Api.Responses;
 
-public record PositionDto()
+public record PositionDto
 {
     public required long Id { get; init; }
     public string? CompanyName { get; init; }
